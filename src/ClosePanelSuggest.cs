@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class ClosePanelSuggest : MonoBehaviour {
+
+	public GameObject panelSuggest;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	/// <summary>
+	/// Fires only when press and release land on this collider.
+	/// </summary>
+	void OnMouseUpAsButton() {
+		MusicClick.instance.ClickSound();
+		// The panel must be assigned in the Inspector before any tap.
+		panelSuggest.SetActive(false);
+	}
+}

@@ -1,0 +1,13 @@
+ /// <summary>
+ /// Contract for a puzzle pattern; implementations decide how patternStr is read.
+ /// </summary>
+ public interface IPattern 
+{
+    void InitPattern(string patternStr);
+
+    string GetCurrenPattern();
+
+    int GetStickChange();
+
+    void ApplyChange(bool allow);
+}
