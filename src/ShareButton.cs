@@ -122,7 +122,7 @@ public class ShareButton : MonoBehaviour {
         }
         else
         {
-            Debug.Log("_______Error: " + result.ResultDictionary);
+            Debug.Log("result.ResultDictionary: " + result.ResultDictionary);
         }
     }
 }
