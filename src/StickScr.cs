@@ -53,11 +53,11 @@ public class StickScr : MonoBehaviour {
         if (isSelect == true)
         {
             IsSelected = isSelect;
-            StartFlash();
             if (StickScr.SelectedStick != null)
             {
                 StickScr.SelectedStick.SetSelected(false);
             }
+            StartFlash();
             StickScr.SelectedStick = this;
         }
         else

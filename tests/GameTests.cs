@@ -29,7 +29,9 @@ public class GameTests {
 
 	[Fact]
 	public void MovingSticksChangesThePatternAndASolvedLevelStartsTheNext() {
-		Taps("buttonPlay", "stick0", "stick1");
+		Taps("buttonPlay", "stick0", "stick0");
+		Assert.Equal(0.1f, GameObject.Find("stick0").GetComponent<SpriteRenderer>().color.a);
+		Taps("stick1");
 		Assert.Equal("0111111", Pattern());
 		Taps("closeError", "stick1", "stick0");
 		Assert.Equal("1011111", Pattern());
