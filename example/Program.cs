@@ -97,7 +97,7 @@ public static class Program {
 	static void Show() {
 		StickScr selected = StickScr.SelectedStick;
 		Console.WriteLine("panels: " + string.Join(" ", Panels.Where(name => GameObject.Find(name) != null))
-			+ " | sticks " + GameObject.Find("groupPattern").GetComponent<PatternGroupScr>().GetCurrenPattern()
+			+ " | sticks " + GameObject.Find("groupPattern").GetComponent<PatternGroupScr>().GetCurrentPattern()
 			+ ", selected " + (selected == null ? "none" : selected.gameObject.name));
 		Console.WriteLine("hints: " + GameObject.Find("textNumberHelp").GetComponent<TextMesh>().text
 			+ " | error: " + GameObject.Find("textError").GetComponent<TextMesh>().text);

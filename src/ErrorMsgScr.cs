@@ -5,12 +5,12 @@ public class ErrorMsgScr : MonoBehaviour {
 
 	TextMesh textMesh;
 
-	Color defaulColor;
+	Color defaultColor;
 	// Use this for initialization
 	void Start () {
 		textMesh = transform.GetComponent<TextMesh> ();
 		// The color restored after each blink.
-		defaulColor = textMesh.color;
+		defaultColor = textMesh.color;
 	}
 	
 	// Update is called once per frame
@@ -45,7 +45,7 @@ public class ErrorMsgScr : MonoBehaviour {
 			textMesh.color = Color.clear;
 			yield return new WaitForSeconds(0.1f);
 			
-			textMesh.color = defaulColor;
+			textMesh.color = defaultColor;
 			yield return new WaitForSeconds(0.1f);
 		}
 		

@@ -5,7 +5,7 @@
 {
     void InitPattern(string patternStr);
 
-    string GetCurrenPattern();
+    string GetCurrentPattern();
 
     int GetStickChange();
 

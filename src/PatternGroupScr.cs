@@ -25,7 +25,7 @@ public class PatternGroupScr : MonoBehaviour, IPattern {
 		StickScr.SelectedStick = null;
 	}
 
-	public string GetCurrenPattern() {
+	public string GetCurrentPattern() {
 		return GetPattern(false);
 	}
 
@@ -45,7 +45,7 @@ public class PatternGroupScr : MonoBehaviour, IPattern {
 		ApplyChange(allow);
 		if (!allow) {
 			errorMsg.SetErrorMsg("Only " + maxChange + " sticks may change!");
-		} else if (GetCurrenPattern() == answerPattern) {
+		} else if (GetCurrentPattern() == answerPattern) {
 			GameObject.Find("Main Camera").GetComponent<MainScr>().OnLevelComplete();
 		} else if (GetStickChange() == maxChange) {
 			panelError.SetActive(true);

@@ -33,12 +33,12 @@ public class ShareButton : MonoBehaviour {
     {
         // Every instance initialises the SDK on Awake; callInit does the same for explicit
         // re-initialisation.
-        FB.Init(onIninitCallback, onHideUnityCallback);
+        FB.Init(onInitCallback, onHideUnityCallback);
     }
 
     public void callInit()
     {
-        FB.Init(this.onIninitCallback, this.onHideUnityCallback);
+        FB.Init(this.onInitCallback, this.onHideUnityCallback);
     }
 
     public void callLogout()
@@ -46,7 +46,7 @@ public class ShareButton : MonoBehaviour {
         FB.LogOut();
     }
 
-    void onIninitCallback()
+    void onInitCallback()
     {
         Debug.Log("init done");
         if (FB.IsLoggedIn)

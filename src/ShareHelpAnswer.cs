@@ -23,12 +23,12 @@ public class ShareHelpAnswer : MonoBehaviour {
 
     void Awake()
     {
-        FB.Init(onIninitCallback, onHideUnityCallback);
+        FB.Init(onInitCallback, onHideUnityCallback);
     }
 
     public void callInit()
     {
-        FB.Init(this.onIninitCallback, this.onHideUnityCallback);
+        FB.Init(this.onInitCallback, this.onHideUnityCallback);
     }
 
     public void callLogout()
@@ -36,7 +36,7 @@ public class ShareHelpAnswer : MonoBehaviour {
         FB.LogOut();
     }
 
-    void onIninitCallback()
+    void onInitCallback()
     {
         Debug.Log("init done");
         if (FB.IsLoggedIn)

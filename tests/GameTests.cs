@@ -16,7 +16,7 @@ public class GameTests {
 	}
 
 	static string Pattern() {
-		return GameObject.Find("groupPattern").GetComponent<PatternGroupScr>().GetCurrenPattern();
+		return GameObject.Find("groupPattern").GetComponent<PatternGroupScr>().GetCurrentPattern();
 	}
 
 	static string Text(string name) {
