@@ -21,12 +21,12 @@ public class ShareButton : MonoBehaviour {
         // not these.
         MusicClick.instance.ClickSound();
 
-        System.Uri linkCaption = new System.Uri("https://kids-channel.example/");
+        System.Uri link = new System.Uri("https://kids-channel.example/");
         string linkName = "Đuổi Vần Bắt Chữ";
         string linkDescription = "Chơi Game hay nhận quà ngay - Game tinh mắt, nhanh tay, phát triển trí tuệ. Quà tặng Kênh TALRELIN dành cho các bé";
         System.Uri pictureURI = new System.Uri("https://images.kids-channel.example/share.jpg");
 
-        ShareFeed(linkCaption, linkName, linkDescription, pictureURI);
+        ShareFeed(link, linkName, linkDescription, pictureURI);
     }
 
     void Awake()
@@ -75,9 +75,8 @@ public class ShareButton : MonoBehaviour {
     {
         if (FB.IsLoggedIn)
         {
-            string linkCaption = linkName;
             // linkName is passed as the content title.
-            FB.ShareLink(link, linkCaption, linkDescription, picture, FeedCallback);
+            FB.ShareLink(link, linkName, linkDescription, picture, FeedCallback);
         }
         else
         {
@@ -94,12 +93,12 @@ public class ShareButton : MonoBehaviour {
     {
         if (FB.IsLoggedIn)
         {
-            System.Uri linkCaption = new System.Uri("https://kids-channel.example/");
+            System.Uri link = new System.Uri("https://kids-channel.example/");
             string linkName = "Đuổi Vần Bắt Chữ";
             string linkDescription = "Chơi Game hay nhận quà ngay - Game tinh mắt, nhanh tay, phát triển trí tuệ. Quà tặng Kênh TALRELIN dành cho các bé";
             System.Uri pictureURI = new System.Uri("https://images.kids-channel.example/share.jpg");
 
-            ShareFeed(linkCaption, linkName, linkDescription, pictureURI);
+            ShareFeed(link, linkName, linkDescription, pictureURI);
         }
         else
         {

@@ -12,13 +12,13 @@ public class ShareHelpAnswer : MonoBehaviour {
 
         // The panel is hidden before sharing, whether or not the share later succeeds.
         panelShareHelp.SetActive(false);
-        System.Uri linkCaption = new System.Uri("https://kids-channel.example/");
+        System.Uri link = new System.Uri("https://kids-channel.example/");
         string linkName = "Đuổi Vần Bắt Chữ";
-        string linkCaption2 = "Game Đuổi Vần Bắt Chữ";
+        string linkCaption = "Game Đuổi Vần Bắt Chữ";
         string linkDescription = "Chơi Game hay nhận quà ngay - Game tinh mắt, nhanh tay, phát triển trí tuệ. Quà tặng Kênh TALRELIN dành cho các bé";
         System.Uri pictureURI = new System.Uri("https://images.kids-channel.example/share.jpg");
 
-        ShareFeed(linkCaption, linkName, linkCaption2, linkDescription, pictureURI);
+        ShareFeed(link, linkName, linkCaption, linkDescription, pictureURI);
     }
 
     void Awake()
@@ -80,13 +80,13 @@ public class ShareHelpAnswer : MonoBehaviour {
     {
         if (FB.IsLoggedIn)
         {
-            System.Uri linkCaption = new System.Uri("https://kids-channel.example/");
+            System.Uri link = new System.Uri("https://kids-channel.example/");
             string linkName = "Đuổi Vần Bắt Chữ";
-            string linkCaption2 = "Game Đuổi Vần Bắt Chữ";
+            string linkCaption = "Game Đuổi Vần Bắt Chữ";
             string linkDescription = "Chơi Game hay nhận quà ngay - Game tinh mắt, nhanh tay, phát triển trí tuệ. Quà tặng Kênh TALRELIN dành cho các bé";
             System.Uri pictureURI = new System.Uri("https://images.kids-channel.example/share.jpg");
 
-            ShareFeed(linkCaption, linkName, linkCaption2, linkDescription, pictureURI);
+            ShareFeed(link, linkName, linkCaption, linkDescription, pictureURI);
         }
         else
         {
